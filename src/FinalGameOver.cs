@@ -54,10 +54,10 @@ public class FinalGameOver : MonoBehaviour {
 				PlayerPrefs.SetInt("UnlockedLevel",PlayerPrefs.GetInt("UnlockedLevel")+1);
 			}
 			// Offers the rating dialog on every third level (3, 6, 9) while RateUs is still 0;
-			// rateusnow sets it to 1.
+			// offering it saves RateUs 1, so it is offered once.
 			if (PlayerPrefs.GetInt ("Level") % 3 == 0 && PlayerPrefs.GetInt ("RateUs") == 0) {
 				dialog.SetActive (true);
-				PlayerPrefs.SetInt ("Rateus", 1);
+				PlayerPrefs.SetInt ("RateUs", 1);
 			} 
 			levelComplete.SetActive (true);
 		}
@@ -128,7 +128,7 @@ public class FinalGameOver : MonoBehaviour {
 	IEnumerator waiit()
 	{
 		yield return new WaitForSeconds (4.0f);
-		SceneManager.LoadSceneAsync ("Mainmenu");		
+		SceneManager.LoadSceneAsync ("MainMenu");		
 	}
 	IEnumerator wait21()
 	{

@@ -129,7 +129,8 @@ public class GameplayScript : MonoBehaviour
 	{
         // The reward is 500 × CurrentLevel, so level 3 pays 1500. totalLevels grows only when the
         // highest unlocked level is finished, so replaying an earlier level unlocks nothing.
-        if (!gameIsOver)
+        // A level completes once: later calls, from any script, do nothing.
+        if (!gameIsOver && !isGameComplete)
         {
             gameText.text=string.Empty;
 			int currentLevel = PlayerPrefs.GetInt("totalLevels", 1);

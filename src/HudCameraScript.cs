@@ -156,7 +156,7 @@ public class HudCameraScript : MonoBehaviour {
 	{
 		Time.timeScale = 1;
 		PlayerPrefs.SetString ("GameOver", "LevelSkipped");
-		Application.LoadLevel ("Game Over");
+		Application.LoadLevel ("GameOver");
 	}
 	
 	public void skipLevelNoButton()
@@ -275,7 +275,7 @@ public class HudCameraScript : MonoBehaviour {
 	IEnumerator menuWait()
 	{
 		yield return new WaitForSeconds(2.0f);
-		Application.LoadLevel("Mainmenu");
+		Application.LoadLevel("MainMenu");
 	}
 	
 	public void resumeFunction()

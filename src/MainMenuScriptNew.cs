@@ -18,6 +18,8 @@ public class MainMenuScriptNew : MonoBehaviour {
         int alreadyRated = PlayerPrefs.GetInt("AlreadyRated", 0);
         if (alreadyRated == 0 && (ratenow % 3) == 0)
         {
+            RateUsDialog.SetActive(true);
+            MainMenuButtons.SetActive(false);
         }
         ratenow++;
         PlayerPrefs.SetInt("ShowRateDialog", ratenow);

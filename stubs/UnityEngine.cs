@@ -210,7 +210,7 @@ namespace UnityEngine
         }
         public void Invoke(string method, float time) => InvokeRepeating(method, time, 0);
         public void InvokeRepeating(string method, float time, float repeatRate) =>
-            Engine.Invokes.Add(new Engine.Pending { owner = this, method = method, at = Time.time + time, every = repeatRate });
+            Engine.Invokes.Add(new Engine.Pending { owner = this, method = method, at = Engine.Clock + time, every = repeatRate });
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -287,8 +287,9 @@ namespace UnityEngine
         static AsyncOperation requestOp;
         static readonly HashSet<string> nextKeys = new HashSet<string>();
 
-        internal class Routine { public MonoBehaviour owner; public IEnumerator body; public float until; public AsyncOperation op; }
-        internal class Pending { public MonoBehaviour owner; public string method; public float at, every; }
+        internal class Routine { public MonoBehaviour owner; public IEnumerator body; public double until; public AsyncOperation op; }
+        internal class Pending { public MonoBehaviour owner; public string method; public double at, every; }
+        internal static double Clock;
         internal static readonly List<Routine> Routines = new List<Routine>();
         internal static readonly List<Pending> Invokes = new List<Pending>();
 
@@ -299,7 +300,7 @@ namespace UnityEngine
         {
             Objects.Clear(); Kept.Clear(); Routines.Clear(); Invokes.Clear(); KeysDown.Clear(); nextKeys.Clear();
             Loaded = -1; requested = null; QuitRequested = false;
-            Time.timeScale = 1; Time.time = Time.fixedTime = 0;
+            Time.timeScale = 1; Time.time = Time.fixedTime = 0; Clock = 0;
             PrefsFile = prefsFile;
             PlayerPrefs.Load();
         }
@@ -359,11 +360,11 @@ namespace UnityEngine
                     r.transform.position = r.transform.position + r.velocity * Frame;
                 Time.fixedTime += Frame;
             }
-            Time.time += Time.deltaTime;
+            Time.time = (float)(Clock += Time.deltaTime);
             foreach (var m in Live()) Call(m, "Update");
             foreach (var r in Routines.ToList())
-                if (Time.time >= r.until && (r.op == null || r.op.isDone)) Step(r);
-            foreach (var p in Invokes.ToList().Where(p => Time.time >= p.at - 0.0001f))
+                if (Clock >= r.until && (r.op == null || r.op.isDone)) Step(r);
+            foreach (var p in Invokes.ToList().Where(p => Clock >= p.at - 0.0001))
             {
                 if (p.every > 0) p.at += p.every; else Invokes.Remove(p);
                 if (Objects.Contains(p.owner.gameObject)) Call(p.owner, p.method);
@@ -379,7 +380,7 @@ namespace UnityEngine
             try { more = r.body.MoveNext(); }
             catch (Exception e) { Debug.Log(e); more = false; }
             if (!more) { Routines.Remove(r); return; }
-            r.until = r.body.Current is WaitForSeconds w ? Time.time + w.seconds - 0.0001f : 0;
+            r.until = r.body.Current is WaitForSeconds w ? Clock + w.seconds - 0.0001 : 0;
             r.op = r.body.Current as AsyncOperation;
         }
 

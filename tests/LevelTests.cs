@@ -1,0 +1,217 @@
+using EVP;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests : GameTest
+{
+    static VehicleCameraController Camera => O("MainCamera").GetComponent<VehicleCameraController>();
+
+    [Fact]
+    public void LevelTimerRunsOutIntoTheFailDialog()
+    {
+        Level();
+        Assert.False(Shown("LeftButton") || Shown("Steering"));
+        Assert.True(Shown("dialoug"));
+        Do("wait 1");
+        Assert.Equal("1 : 59", Text("TimeText"));
+        Do("wait 119.1");
+        Assert.True(Shown("GameFailDialog"));
+        Assert.False(O("GPSound").GetComponent<AudioSource>().isPlaying);
+        Assert.True(O("LevelFailsound").GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(0, Time.timeScale);
+        Do("click ExitCarScript.Gamecomplete");
+        Assert.Equal(0, Pref("UserCash"));
+    }
+
+    [Fact]
+    public void PauseAndControls()
+    {
+        Level(3);
+        Do("click PauseMenuScript.PauseButtonClicked");
+        Assert.True(Shown("PauseDialog"));
+        Assert.Equal(0, Time.timeScale);
+        Do("click PauseMenuScript.ResumeButtonClicked");
+        Assert.False(Shown("PauseDialog"));
+        Assert.Equal(1, Time.timeScale);
+        Do("click PauseMenuScript.SteeringOptionClicked");
+        Assert.Equal(1, Pref("Controls"));
+        Assert.True(Shown("steeringTick") && Shown("Steering") && !Shown("buttonsTick") && !Shown("LeftButton"));
+        Do("click PauseMenuScript.TiltOptionClicked");
+        Assert.Equal(3, Pref("Controls"));
+        Assert.True(Shown("TiltTick") && !Shown("steeringTick") && VehicleStandardInput.istilt);
+        Do("click PauseMenuScript.ButtonsOptionClicked");
+        Assert.Equal(2, Pref("Controls"));
+        Assert.True(Shown("buttonsTick") && Shown("LeftButton") && Shown("RightButton") && !VehicleStandardInput.istilt);
+        Do("click GameplayScript.pausebuttonclicked");
+        Assert.True(Shown("PauseDialog"));
+        Do("click PauseMenuScript.RestartButtonClicked");
+        Assert.Equal("Level3", Engine.SceneName);
+        Assert.False(Shown("PauseDialog"));
+        Do("click PauseMenuScript.HomeButtonClicked");
+        Assert.Equal("MainMenu", Engine.SceneName);
+    }
+
+    [Theory]
+    [InlineData(1, false, true)]
+    [InlineData(2, true, false)]
+    [InlineData(3, false, false)]
+    public void GameButtonsFollowControls(int controls, bool buttons, bool steering)
+    {
+        PlayerPrefs.SetInt("Controls", controls);
+        VehicleStandardInput.istilt = false;
+        Level();
+        Assert.True(Shown(controls == 1 ? "steeringTick" : controls == 2 ? "buttonsTick" : "TiltTick"));
+        Do("enter player Bus1Door", "click PlayerSitInCar.EnterButtonClicked");
+        Assert.Equal(buttons, Shown("LeftButton") && Shown("RightButton"));
+        Assert.Equal(steering, Shown("Steering"));
+        Assert.Equal(controls == 3, VehicleStandardInput.istilt);
+    }
+
+    [Fact]
+    public void ObjectiveDialog()
+    {
+        Level();
+        Assert.True(Shown("Skip") && GameplayScript.isGameStarted);
+        Assert.False(Shown("ObjectiveDialog"));
+        Do("click ObjectiveDialogScript.ShowObjectiveDialog");
+        Assert.True(Shown("ObjectiveDialog"));
+        Do("click ObjectiveDialogScript.OkButtonClicked");
+        Assert.False(Shown("ObjectiveDialog"));
+    }
+
+    [Fact]
+    public void NitroPushesTheDrivenBus()
+    {
+        Level(bus: 2);
+        Do("click GameplayScript.NitroButtonClickedDown", "wait 0.5");
+        Assert.True(Body("Bus2").velocity.z > 1);
+        Assert.True(O("nitrobuttonsound").GetComponent<AudioSource>().isPlaying);
+        Do("click GameplayScript.NitroButtonClickedUp");
+        float speed = Body("Bus2").velocity.z;
+        Do("wait 0.5");
+        Assert.Equal(speed, Body("Bus2").velocity.z);
+        Assert.False(O("nitrobuttonsound").GetComponent<AudioSource>().isPlaying);
+    }
+
+    [Fact]
+    public void GettingInAndOutOfTheBus()
+    {
+        Level(bus: 2);
+        Do("enter player Bus2Door");
+        Assert.True(Shown("enterCarButton"));
+        Do("exit player Bus2Door");
+        Assert.False(Shown("enterCarButton"));
+        Do("click PlayerSitInCar.EnterButtonClicked");
+        Assert.Equal(O("Bus2Com").transform, Camera.target);
+        Assert.True(Shown("speedmeter") && Shown("LeftButton") && Shown("exitCarButton"));
+        Assert.False(Shown("player") || Shown("joystick"));
+        Assert.False(Body("Bus1").isKinematic || Body("Bus2").isKinematic);
+        Do("click ExitCarScript.ExitCarClicked");
+        Assert.Equal(O("Bus2Exit").transform.position, O("player").transform.position);
+        Assert.Equal(O("playerCom").transform, Camera.target);
+        Assert.True(Shown("player") && !Shown("exitCarButton"));
+        Assert.True(Body("Bus1").isKinematic && Body("Bus4").isKinematic);
+    }
+
+    [Fact]
+    public void ObjectivesCountOnceAndTheLastCompletes()
+    {
+        Level();
+        Do("hit Bus1 Box1", "hit Bus1 Box1");
+        Assert.Equal("1 /20", Text("boxCount"));
+        for (int i = 2; i <= 19; i++) Do("hit Bus1 Box" + i);
+        Assert.Equal("19 /20", Text("boxCount"));
+        Do("click PlayerSitInCar.EnterButtonClicked", "hit Bus1 Box20");
+        Assert.False(Shown("LeftButton"));
+        Do("wait 2.9");
+        Assert.Equal(0, Pref("UserCash"));
+        Do("wait 0.2");
+        Assert.Equal(500, Pref("UserCash"));
+    }
+
+    [Fact]
+    public void BasketsBarriersAndWallsCount()
+    {
+        Level();
+        Do("enter Bus1 Basket1Ring", "enter Bus1 Basket1Ring");
+        Assert.Equal("1 /3", Text("basketCount"));
+        Assert.Same(O("Bus1").GetComponent<BasketScript>().basketcheck, O("Basket1Ring").GetComponent<MeshRenderer>().material);
+        Do("enter Bus1 Barrier1", "enter Bus1 Barrier1");
+        Assert.Equal("1 /10", Text("barriersCount"));
+        Assert.False(Body("Barrier1A").isKinematic || Body("Barrier1B").isKinematic);
+        Do("enter Wall Bus1");
+        Assert.Equal("1 /2", Text("totalwallstext"));
+        Do("enter KinameticBarrier Bus1", "enter KinameticBarrier Bus1");
+        Assert.Equal("1 /10", Text("KinameticBarriersCount"));
+        Assert.False(Body("KinameticBarrierA").isKinematic || Body("KinameticBarrierB").isKinematic);
+    }
+
+    [Fact]
+    public void CheckpointsAddTimeAndMoveOn()
+    {
+        TimeTrialScript.currenttime = 0;
+        Level();
+        Do("enter Bus1 Checkpoint1Gate");
+        Assert.Equal(5, TimeTrialScript.currenttime);
+        Assert.True(Shown("Checkpoint2") && !Shown("Checkpoint1"));
+        Assert.Null(O("Checkpoint1").transform.parent);
+        Do("enter Bus1 Checkpoint2Gate");
+        Assert.Equal(10, TimeTrialScript.currenttime);
+        Assert.True(Shown("Checkpoint3") && !Shown("Checkpoint2"));
+    }
+
+    [Fact]
+    public void HotelParking()
+    {
+        Level();
+        Do("enter HotelParking Bus1Door", "wait 0.5");
+        Assert.True(O("parkingimage").GetComponent<Image>().enabled);
+        Do("exit HotelParking Bus1Door");
+        Assert.Equal(0, O("parkingimage").GetComponent<Image>().fillAmount);
+        Do("enter HotelParking Bus1Door", "wait 0.9");
+        Assert.False(Body("Bus1").isKinematic);
+        Do("wait 0.2");
+        Assert.True(Body("Bus1").isKinematic && Shown("exitCarButton") && Shown("hotelparkingobjectivedialouge"));
+        Assert.True(Shown("parkingboypath") && !Shown("hotelparkingpath"));
+        Do("click HotelParkingScript.OKhotelparkingobjectivedialougeclicked");
+        Assert.True(Shown("arrow") && O("ParkingBoy").GetComponent<BoxCollider>().enabled);
+        Assert.False(Shown("hotelparkingobjectivedialouge"));
+    }
+
+    [Fact]
+    public void FinalParkingCompletesOnce()
+    {
+        PlayerPrefs.SetInt("UserCash", 100);
+        Level(2);
+        Do("enter FinalParking Bus1Door", "wait 1.1");
+        Assert.True(Body("Bus1").isKinematic && !Shown("parking path"));
+        Assert.False(Camera.smoothFollowSettings.followVelocity);
+        Assert.True(O("Bus1Com").transform.eulerAngles.y > 0);
+        Do("wait 5.8");
+        Assert.Equal(100, Pref("UserCash"));
+        Do("wait 10");
+        Assert.Equal(1100, Pref("UserCash"));
+        Assert.True(Shown("GameCompleteDialog"));
+    }
+
+    [Theory]
+    [InlineData("Yes", 18)]
+    [InlineData("No", 2)]
+    public void TicketThenDance(string answer, int completesAfter)
+    {
+        Level();
+        Assert.Equal(2, Log("enter Bus1 TicketSpot", "enter Bus1 TicketSpot").Split("joystick false").Length);
+        Assert.True(Shown("challandialouge") && !Shown("MyJoystick"));
+        Do("click ExitCarScript.OkButtonclicked");
+        Assert.False(Shown("challandialouge") || Shown("parkingpath") || O("GPSound").GetComponent<AudioSource>().enabled);
+        Assert.True(Shown("passengercharacter") && O("passengercharacter").GetComponent<Animator>().enabled);
+        Do("wait 1.02");
+        Assert.True(Shown("DanceDialog"));
+        Do("click ExitCarScript.DanceDialog" + answer + "ButtonClicked", "wait " + (completesAfter - 1), "wait 0.9");
+        Assert.Equal(answer == "Yes", Shown("FakePoliceMan") && Shown("Harry") && !Shown("PlayerAnimator"));
+        Assert.Equal(0, Pref("UserCash"));
+        Do("wait 0.2");
+        Assert.Equal(500, Pref("UserCash"));
+    }
+}
