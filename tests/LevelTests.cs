@@ -214,4 +214,121 @@ public class LevelTests : GameTest
         Do("wait 0.2");
         Assert.Equal(500, Pref("UserCash"));
     }
+
+    [Fact]
+    public void LevelCompletePaysOnceAndUnlocksTheNext()
+    {
+        PlayerPrefs.SetInt("totalLevels", 3);
+        Level(3);
+        Do("wait 1", "click ExitCarScript.Gamecomplete", "click ExitCarScript.Gamecomplete");
+        Assert.Equal(1500, Pref("UserCash"));
+        Assert.Equal(4, Pref("totalLevels"));
+        Assert.True(O("LevelCompleteSound").GetComponent<AudioSource>().isPlaying);
+        Do("wait 4.9");
+        Assert.False(Shown("GameCompleteDialog"));
+        Do("wait 0.2");
+        Assert.True(Shown("GameCompleteDialog"));
+        Assert.Equal("1 : 54", Text("TimeTxt"));
+        Do("click GameCompleteScript.NextButtonClicked");
+        Assert.Equal("Level4", Engine.SceneName);
+        Assert.Equal(4, Pref("CurrentLevel"));
+    }
+
+    [Fact]
+    public void ReplayedLevelUnlocksNothing()
+    {
+        PlayerPrefs.SetInt("totalLevels", 3);
+        Level(1);
+        Do("click ExitCarScript.Gamecomplete", "wait 5.1", "click GameCompleteScript.HomeButtonClicked");
+        Assert.Equal(3, Pref("totalLevels"));
+        Assert.Equal("MainMenu", Engine.SceneName);
+    }
+
+    [Fact]
+    public void LastLevelNextGoesToMainMenu()
+    {
+        Level(10);
+        Do("click ExitCarScript.Gamecomplete", "wait 5.1", "click GameCompleteScript.NextButtonClicked");
+        Assert.Equal("MainMenu", Engine.SceneName);
+        Assert.Equal(11, Pref("CurrentLevel"));
+    }
+
+    [Fact]
+    public void LevelFail()
+    {
+        Level(2);
+        Do("hit Obstacle Bus1");
+        Assert.True(Shown("GameFailDialog"));
+        Assert.Equal(0, Time.timeScale);
+        Do("click GameFailScript.RestartButtonClicked");
+        Assert.Equal("Level2", Engine.SceneName);
+        Assert.False(Shown("GameFailDialog"));
+        Assert.Equal(1, Time.timeScale);
+        Do("enter Obstacle Bus1");
+        Assert.True(Shown("GameFailDialog"));
+        Do("click GameFailScript.HomeButtonClicked");
+        Assert.Equal("MainMenu", Engine.SceneName);
+    }
+
+    [Fact]
+    public void CameraFollowsAndZonesSetItsHeight()
+    {
+        Level();
+        Do("click PlayerSitInCar.EnterButtonClicked", "click GameplayScript.NitroButtonClickedDown", "wait 1");
+        Vector3 bus = O("Bus1Com").transform.position, camera = O("MainCamera").transform.position;
+        Assert.True(bus.z > 5 && camera.z < bus.z && camera.x == bus.x);
+        Do("enter CameraAngle Bus1Door");
+        Assert.Equal(-5f, Camera.smoothFollowSettings.height);
+        Do("enter OffRoundAngle Bus1Door");
+        Assert.Equal(2.81f, Camera.smoothFollowSettings.height);
+    }
+
+    [Fact]
+    public void Hazards()
+    {
+        Level();
+        Do("enter Canon Bus1", "wait 0.1");
+        Assert.True(Body("Bus1").velocity.z < 0);
+        Do("exit Canon Bus1");
+        float speed = Body("Bus1").velocity.z;
+        Do("wait 0.1");
+        Assert.Equal(speed, Body("Bus1").velocity.z);
+        Do("enter HurdleTrigger Bus1");
+        Assert.False(Shown("Hurdle1") || Shown("Hurdle2"));
+        Assert.False(O("TrafficCar2").GetComponent<BoxCollider>().enabled);
+        Do("wait 1");
+        Assert.True(O("TrafficCar1").GetComponent<BoxCollider>().enabled && O("TrafficCar2").GetComponent<BoxCollider>().enabled);
+        Assert.Contains("Colliding", Log("hit TrafficCar1 Bus1"));
+    }
+
+    [Fact]
+    public void Effects()
+    {
+        Level(bus: 3);
+        var flame = O("Flame").GetComponent<Image>();
+        var script = O("FlameAnimation").GetComponent<FlameAnimation>();
+        Do("wait 0.04");
+        Assert.True(flame.enabled && flame.sprite == script.flame1);
+        Do("wait 0.12");
+        Assert.Same(script.flame4, flame.sprite);
+        Do("wait 0.04");
+        Assert.False(flame.enabled);
+        Do("wait 0.04");
+        Assert.True(flame.enabled && flame.sprite == script.flame1);
+        Assert.True(O("car1BL").GetComponent<LensFlare>().enabled);
+        Do("wait 0.3");
+        Assert.True(O("car1RL").GetComponent<LensFlare>().enabled && !O("car1BL").GetComponent<LensFlare>().enabled);
+        Do("click GameplayScript.NitroButtonClickedDown", "wait 0.5");
+        Vector3 bus = O("Bus3").transform.position, pointer = O("CarPointer").transform.position;
+        Assert.True(bus.z > 0 && pointer.x == bus.x && pointer.z == bus.z);
+    }
+
+    [Fact]
+    public void ScreenshotCountsImages()
+    {
+        PlayerPrefs.SetInt("ImageName", 4);
+        Level();
+        Assert.Contains("Image5.png", Log("key f", "wait 0.02"));
+        Assert.Equal(5, Pref("ImageName"));
+    }
 }
