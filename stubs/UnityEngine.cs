@@ -26,7 +26,7 @@ namespace UnityEngine
     public struct Quaternion { public Vector3 eulerAngles; }
 
     public class HideInInspector : Attribute { }
-    public enum KeyCode { None, Escape, F }
+    public enum KeyCode { Escape }
     public static class SleepTimeout { public const int NeverSleep = -1; }
     public static class Screen { public static int sleepTimeout; }
 
