@@ -30,6 +30,9 @@ public static class Program
         Engine.Objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name)
         ?? throw new ArgumentException("no object named " + name);
 
+    static Collider ColliderOf(string name) =>
+        Named(name).GetComponent<Collider>() ?? throw new ArgumentException(name + " has no collider");
+
     public static void Run(string line)
     {
         var w = line.Trim().Split(' ', 2);
@@ -42,9 +45,9 @@ public static class Program
                 case "load": Application.LoadLevel(arg); break;
                 case "click": Click(arg.Split(' ')); break;
                 case "enter": case "stay": case "exit":
-                    Engine.Send(Named(pair[0]), "OnTrigger" + char.ToUpper(w[0][0]) + w[0].Substring(1), Named(pair[1].Trim()).GetComponent<Collider>());
+                    Engine.Send(Named(pair[0]), "OnTrigger" + char.ToUpper(w[0][0]) + w[0].Substring(1), ColliderOf(pair[1].Trim()));
                     break;
-                case "hit": Engine.Send(Named(pair[0]), "OnCollisionEnter", new Collision { collider = Named(pair[1].Trim()).GetComponent<Collider>() }); break;
+                case "hit": Engine.Send(Named(pair[0]), "OnCollisionEnter", new Collision { collider = ColliderOf(pair[1].Trim()) }); break;
                 case "key": Engine.PressKey(arg); break;
                 case "wait":
                     for (int i = (int)Math.Round(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture) / Engine.Frame); i > 0 && !Engine.QuitRequested; i--)
@@ -71,7 +74,9 @@ public static class Program
         var type = typeof(GameplayScript).Assembly.GetType(sm[0]) ?? throw new ArgumentException("no script " + sm[0]);
         var target = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null)
             ?? throw new ArgumentException("no active " + sm[0] + " in " + Engine.SceneName);
-        if (target.GetType().GetMethod(sm[1]) == null) throw new ArgumentException(sm[0] + " has no public " + sm[1]);
+        var method = target.GetType().GetMethod(sm[1]) ?? throw new ArgumentException(sm[0] + " has no public " + sm[1]);
+        if (method.GetParameters().Length != a.Length - 1)
+            throw new ArgumentException(a[0] + (method.GetParameters().Length == 0 ? " takes no number" : " needs a number"));
         if (a.Length > 1) Engine.Call(target, sm[1], int.Parse(a[1])); else Engine.Call(target, sm[1]);
     }
 
@@ -82,11 +87,17 @@ public static class Program
         var text = g.GetComponent<UnityEngine.UI.Text>();
         if (text != null) s += " text=\"" + text.text + "\"";
         var img = g.GetComponent<UnityEngine.UI.Image>();
-        if (img != null) s += " image(" + (img.enabled ? "enabled" : "disabled") + ", fill " + img.fillAmount.ToString("0.##") + ")";
+        if (img != null) s += " image(" + (img.enabled ? "enabled" : "disabled") + ", fill " + img.fillAmount.ToString("0.##") + (img.sprite ? ", sprite " + img.sprite.name : "") + ")";
         var rb = g.GetComponent<Rigidbody>();
         if (rb != null) s += " rigidbody(" + (rb.isKinematic ? "kinematic" : "free") + ", velocity " + rb.velocity + ")";
         var audio = g.GetComponent<AudioSource>();
-        if (audio != null) s += audio.isPlaying ? " audio playing" : " audio stopped";
+        if (audio != null) s += " audio(" + (audio.enabled ? "enabled, " : "disabled, ") + (audio.isPlaying ? "playing)" : "stopped)");
+        var flare = g.GetComponent<LensFlare>();
+        if (flare != null) s += flare.enabled ? " lens flare on" : " lens flare off";
+        var animator = g.GetComponent<Animator>();
+        if (animator != null) s += animator.enabled ? " animator on" : " animator off";
+        var mesh = g.GetComponent<MeshRenderer>();
+        if (mesh != null) s += " material " + (mesh.material ? mesh.material.name : "none");
         var col = g.GetComponent<Collider>();
         if (col != null) s += col.enabled ? " collider on" : " collider off";
         Console.WriteLine(s);

@@ -1,6 +1,6 @@
 // The scenes, in build order, each the plainest set of objects its scripts need. Inspector fields
 // left empty are filled by Fill with an object named after the field (shared by name within the
-// scene); sprites, clips and materials are blank placeholders.
+// scene); sprites, clips and materials are blank placeholders named after the field.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,7 +53,12 @@ public static class Scenes
             if (f.GetValue(script) != null || f.IsDefined(typeof(HideInInspector))) continue;
             if (t == typeof(GameObject)) f.SetValue(script, G(f.Name));
             else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(script, G(f.Name).GetComponent(t) ?? G(f.Name).AddComponent(t));
-            else if (typeof(UnityEngine.Object).IsAssignableFrom(t)) f.SetValue(script, Activator.CreateInstance(t));
+            else if (typeof(UnityEngine.Object).IsAssignableFrom(t))
+            {
+                var blank = (UnityEngine.Object)Activator.CreateInstance(t);
+                blank.name = f.Name;
+                f.SetValue(script, blank);
+            }
         }
         return script;
     }
@@ -172,6 +177,7 @@ public static class Scenes
             checkpoint.activeSelf = i == 1;
             Tagged("Checkpoint" + i + "Gate", "checkpoint", checkpoint);
         }
+        G("Finish", G("checkpoints")).activeSelf = false;
 
         var fail = C<Fail>("Obstacle");
         fail.gameObject.AddComponent<BoxCollider>();

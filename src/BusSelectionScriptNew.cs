@@ -35,6 +35,7 @@ public class BusSelectionScriptNew : MonoBehaviour
         Time.timeScale = 1;
         HideAllBuses();
         Bus5.SetActive(true);
+        spec1.SetActive(true);
     }
     public void unlockAllButtonClicked()
     {
@@ -134,14 +135,12 @@ public class BusSelectionScriptNew : MonoBehaviour
         }
         BusStatus(currentBus);
     }
-    /// <summary>
-    /// Only spec2 and spec3 are hidden here; spec1 keeps whatever state it had.
-    /// </summary>
     void HideAllBuses()
     {
         Bus5.SetActive(false);
         Bus6.SetActive(false);
         Bus7.SetActive(false);
+        spec1.SetActive(false);
         spec2.SetActive(false);
         spec3.SetActive(false);
     }

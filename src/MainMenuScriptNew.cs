@@ -92,6 +92,7 @@ public class MainMenuScriptNew : MonoBehaviour {
     public void nowbutton()
     {
         RateUsDialog.SetActive(false);
+        MainMenuButtons.SetActive(true);
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.brivora.Car.Stunts3D.Extreme.Stunts.Game&hl=en");       
     }
 }

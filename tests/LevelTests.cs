@@ -159,6 +159,8 @@ public class LevelTests : GameTest
         Do("enter Bus1 Checkpoint2Gate");
         Assert.Equal(10, TimeTrialScript.currenttime);
         Assert.True(Shown("Checkpoint3") && !Shown("Checkpoint2"));
+        Assert.DoesNotContain("Exception", Log("enter Bus1 Checkpoint3Gate"));
+        Assert.True(Shown("Finish") && O("checkpoints").transform.childCount == 1);
     }
 
     [Fact]

@@ -18,7 +18,8 @@ public class MenuTests : GameTest
         Assert.True(Shown("RateUsDialog"));
         Do("click MainMenuScriptNew.LaterButtonClicked");
         Assert.False(Shown("RateUsDialog"));
-        Assert.Contains("store/apps/details", Log("click MainMenuScriptNew.nowbutton"));
+        Assert.Contains("store/apps/details", Log("click MainMenuScriptNew.LikeButtonClicked", "click MainMenuScriptNew.nowbutton"));
+        Assert.True(Shown("MainMenuButtons") && !Shown("RateUsDialog"));
         Assert.Contains("store/search", Log("click MainMenuScriptNew.MoreAppsButtonClicked"));
         Do("key escape", "wait 0.02");
         Assert.True(Shown("ExitDialog"));
@@ -119,8 +120,9 @@ public class MenuTests : GameTest
         Do("load BusSelection", "wait 0.02");
         Assert.Equal("2500", Text("cashText").Trim());
         Assert.False(Shown("leftButton") || Shown("Locked"));
+        Assert.True(Shown("Bus5") && Shown("spec1"));
         Do("click BusSelectionScriptNew.RightButtonClicked", "wait 0.02");
-        Assert.True(Shown("Bus6") && Shown("spec2") && !Shown("Bus5") && Shown("leftButton"));
+        Assert.True(Shown("Bus6") && Shown("spec2") && !Shown("Bus5") && !Shown("spec1") && Shown("leftButton"));
         Assert.True(Shown("Locked") && Shown("BuyButton"));
         Assert.Equal("2000$", Text("BusPriceText"));
         Do("click BusSelectionScriptNew.BuyButtonClicked");
