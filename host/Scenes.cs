@@ -130,7 +130,7 @@ public static class Scenes
         C<GameCompleteScript>("GameCompleteDialog");
         C<GameFailScript>("GameFailDialog").cars = G("Cars").transform;
 
-        var player = G("player");
+        var player = C<BoxCollider>("player").gameObject;
         G("playerCom", player);
         var sit = player.AddComponent<PlayerSitInCar>();
         sit.carCom1 = G("Bus1Com"); sit.carCom2 = G("Bus2Com"); sit.carCom3 = G("Bus3Com"); sit.carCom4 = G("Bus4Com");

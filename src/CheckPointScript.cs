@@ -11,7 +11,10 @@ public class CheckPointScript : MonoBehaviour {
     }
     public void enableNextCheckPoint()
     {
-        checkpointParent.transform.GetChild(checkpointcount).gameObject.SetActive(true);
+        if (checkpointcount < checkpointParent.transform.childCount)
+        {
+            checkpointParent.transform.GetChild(checkpointcount).gameObject.SetActive(true);
+        }
         checkpointcount--;
     }
 

@@ -39,12 +39,15 @@ public class HotelParkingScript : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
-        isparkingtrue = false;
-        parkingimage.fillAmount = 0;
-        parkingimage.enabled = false;
-        parkingimageobject.SetActive(true);
-        hotelparkingpath.SetActive(true);
-        parkingboypath.SetActive(false);
+        if (other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar"))
+        {
+            isparkingtrue = false;
+            parkingimage.fillAmount = 0;
+            parkingimage.enabled = false;
+            parkingimageobject.SetActive(true);
+            hotelparkingpath.SetActive(true);
+            parkingboypath.SetActive(false);
+        }
     }
     public void PlayerParkingPostionTransform()
     {

@@ -5,6 +5,7 @@ using EVP;
 public class Hotelfinallparking : MonoBehaviour {
     public Image parkingimage;
     bool Isfinalparking;
+    bool isCompleteInvoked;
     public GameObject car1;
     public GameObject car2;
     public GameObject car3;
@@ -52,7 +53,11 @@ public class Hotelfinallparking : MonoBehaviour {
             FindObjectOfType<VehicleCameraController>().smoothFollowSettings.followVelocity = false;
             parkingimage.enabled = false;
             gameObject.transform.Find("parking path").gameObject.SetActive(false);
-            Invoke("ShowgameComplete", 6f);
+            if (!isCompleteInvoked)
+            {
+                isCompleteInvoked = true;
+                Invoke("ShowgameComplete", 6f);
+            }
         }
     }
     void OnTriggerEnter(Collider other)
@@ -66,9 +71,12 @@ public class Hotelfinallparking : MonoBehaviour {
 
     void OnTriggerExit(Collider other)
     {
-        Isfinalparking = false;
-        parkingimage.fillAmount = 0;
-        parkingimage.enabled = false;       
+        if (other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar"))
+        {
+            Isfinalparking = false;
+            parkingimage.fillAmount = 0;
+            parkingimage.enabled = false;
+        }
     }
 
 	public void ShowgameComplete()

@@ -26,12 +26,17 @@ public class PlayerSitInCar : MonoBehaviour {
     }
     void OnTriggerStay(Collider other)
     {
-        enterCarButton.SetActive(true);
-
+        if (other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar"))
+        {
+            enterCarButton.SetActive(true);
+        }
     }
     void OnTriggerExit(Collider other)
     {
-        enterCarButton.SetActive(false);
+        if (other.gameObject.GetComponentInChildren<Collider>().tag.Equals("sitcar"))
+        {
+            enterCarButton.SetActive(false);
+        }
     }
 
     public void EnterButtonClicked()

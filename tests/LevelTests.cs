@@ -161,6 +161,10 @@ public class LevelTests : GameTest
         Assert.True(Shown("Checkpoint3") && !Shown("Checkpoint2"));
         Assert.DoesNotContain("Exception", Log("enter Bus1 Checkpoint3Gate"));
         Assert.True(Shown("Finish") && O("checkpoints").transform.childCount == 1);
+        Level();
+        O("Finish").transform.parent = null;
+        Do("enter Bus1 Checkpoint1Gate", "enter Bus1 Checkpoint2Gate", "enter Bus1 Checkpoint3Gate");
+        Assert.True(!Shown("Checkpoint3") && O("checkpoints").transform.childCount == 0);
     }
 
     [Fact]
@@ -176,6 +180,8 @@ public class LevelTests : GameTest
         Do("wait 0.2");
         Assert.True(Body("Bus1").isKinematic && Shown("exitCarButton") && Shown("hotelparkingobjectivedialouge"));
         Assert.True(Shown("parkingboypath") && !Shown("hotelparkingpath"));
+        Do("click ExitCarScript.ExitCarClicked", "exit HotelParking player");
+        Assert.True(Shown("parkingboypath") && !Shown("hotelparkingpath"));
         Do("click HotelParkingScript.OKhotelparkingobjectivedialougeclicked");
         Assert.True(Shown("arrow") && O("ParkingBoy").GetComponent<BoxCollider>().enabled);
         Assert.False(Shown("hotelparkingobjectivedialouge"));
@@ -186,7 +192,7 @@ public class LevelTests : GameTest
     {
         PlayerPrefs.SetInt("UserCash", 100);
         Level(2);
-        Do("enter FinalParking Bus1Door", "wait 1.1");
+        Do("enter FinalParking Bus1Door", "wait 0.5", "exit FinalParking player", "wait 0.6");
         Assert.True(Body("Bus1").isKinematic && !Shown("parking path"));
         Assert.False(Camera.smoothFollowSettings.followVelocity);
         Assert.True(O("Bus1Com").transform.eulerAngles.y > 0);
