@@ -78,7 +78,7 @@ public class FinalGameOver : MonoBehaviour {
 	{
 		CallingAdds.instance.intersetial();
 		loading.SetActive (true);
-		StartCoroutine (wait21 ());
+		StartCoroutine (restartWait ());
 	}
 	IEnumerator Wait() 
 	{
@@ -94,7 +94,7 @@ public class FinalGameOver : MonoBehaviour {
 	public void mainMenu()
 	{
 		loading.SetActive (true);
-		StartCoroutine (waiit ());
+		StartCoroutine (menuWait ());
 	}
 	IEnumerator Wait1()
 	{		
@@ -113,24 +113,24 @@ public class FinalGameOver : MonoBehaviour {
 			CallingAdds.instance.intersetial();
 			loading.SetActive (true);
 			PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level")+1);
-			StartCoroutine (wiatt ());
+			StartCoroutine (nextWait ());
 		}
 	}
 
 	/// <summary>
 	/// The fixed 4 second wait leaves the loading panel up before the gameplay scene loads.
 	/// </summary>
-	IEnumerator wiatt()
+	IEnumerator nextWait()
 	{
 		yield return new WaitForSeconds (4.0f);
 		SceneManager.LoadSceneAsync ("Gameplay");		
 	}
-	IEnumerator waiit()
+	IEnumerator menuWait()
 	{
 		yield return new WaitForSeconds (4.0f);
 		SceneManager.LoadSceneAsync ("MainMenu");		
 	}
-	IEnumerator wait21()
+	IEnumerator restartWait()
 	{
 		yield return new WaitForSeconds (4.0f);
 		SceneManager.LoadSceneAsync ("Gameplay");		
