@@ -107,7 +107,7 @@ public class GameplayScript : MonoBehaviour
     {
 		gameText.text = string.Empty;
 		isGameComplete = true;
-		ShowDialogue2();
+		ShowGameFailDialog();
 		HideGameButtons();
 		
 		
@@ -118,7 +118,7 @@ public class GameplayScript : MonoBehaviour
 		Time.timeScale=0;
 	}
 
-    private void ShowDialogue2()
+    private void ShowGameFailDialog()
 	{
 		GameFailDialog.SetActive(true);
 		Debug.Log ("INIT Working");
@@ -133,16 +133,16 @@ public class GameplayScript : MonoBehaviour
         if (!gameIsOver && !isGameComplete)
         {
             gameText.text=string.Empty;
-			int currentLevel = PlayerPrefs.GetInt("totalLevels", 1);
+			int totalLevels = PlayerPrefs.GetInt("totalLevels", 1);
 			int currentlevel = PlayerPrefs.GetInt("CurrentLevel",1);
 			int cash = PlayerPrefs.GetInt("UserCash");
 			cash+= (500*currentlevel);
 			RewardText.text=string.Empty+(500*currentlevel);
 			PlayerPrefs.SetInt("UserCash", cash);
-			if (currentlevel == currentLevel)
+			if (currentlevel == totalLevels)
             {
-				currentLevel = currentLevel + 1;
-				PlayerPrefs.SetInt ("totalLevels", currentLevel);
+				totalLevels = totalLevels + 1;
+				PlayerPrefs.SetInt ("totalLevels", totalLevels);
 			}
             isGameComplete = true;
 
