@@ -8,7 +8,7 @@ public class LevelSelectionScript : MonoBehaviour
     private int selectedLevel;
 
     public Button[] levelButtons;
-    private int unlcokedLevels;
+    private int unlockedLevels;
 
 
     void Start()
@@ -17,7 +17,7 @@ public class LevelSelectionScript : MonoBehaviour
         Time.timeScale = 1;
         locks = new GameObject[10];
         // totalLevels counts unlocked levels and defaults to 1, so level 1 is always open.
-        unlcokedLevels = PlayerPrefs.GetInt("totalLevels", 1);
+        unlockedLevels = PlayerPrefs.GetInt("totalLevels", 1);
         SetLock();
 
         // selectedLevel is still 0 here, so every visit resets CurrentLevel to 1.
@@ -55,7 +55,7 @@ public class LevelSelectionScript : MonoBehaviour
     public void SetLock()
     {
 
-        for (int i = 0; i < unlcokedLevels && i < levelButtons.Length; i++)
+        for (int i = 0; i < unlockedLevels && i < levelButtons.Length; i++)
         {
             levelButtons[i].transform.GetChild(0).gameObject.SetActive(false);
         }
