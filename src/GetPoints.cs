@@ -18,7 +18,7 @@ public class GetPoints : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.CompareTag ("EndPoint")) {
-			StartCoroutine(off());
+			StartCoroutine(complete());
 
 
 		}
@@ -29,7 +29,7 @@ public class GetPoints : MonoBehaviour {
 
 	}
 
-	IEnumerator off()
+	IEnumerator complete()
 	{
 		yield return new WaitForSeconds (2.0f);
 		HudCameraScript.instance.LevelComplete ();
