@@ -75,7 +75,6 @@ public static class Scenes
     {
         Sound("buttonclick");
         C<Image>("Loading").enabled = false;
-        G("Locks");
         C<LevelSelectionScript>("LevelSelection").levelButtons = Enumerable.Range(1, 10)
             .Select(i => { var b = C<Button>("Level" + i + "Button"); G("Level" + i + "Lock", b.gameObject); return b; }).ToArray();
         C<LevelSelectionScriptScroll>("LevelSelectionScroll");

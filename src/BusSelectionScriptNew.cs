@@ -356,8 +356,6 @@ public class BusSelectionScriptNew : MonoBehaviour
     public void freecash()
     {
         Debug.Log("Working");
-        int cash = PlayerPrefs.GetInt("UserCash");
-
         // Each call adds 100 to the saved cash.
         PlayerPrefs.SetInt("UserCash", PlayerPrefs.GetInt("UserCash") + 100);
         Debug.Log("cash");

@@ -22,8 +22,8 @@ public class ChallanPositionScript : MonoBehaviour
         // shown. The stored joystick values are zeroed so input reads as idle.
         if (other.GetComponent<Collider>().tag.Equals("challan") && !challandialouge.activeInHierarchy)
         {
-            PlayerPrefs.SetFloat("JoyStickValX", (float)0);
-            PlayerPrefs.SetFloat("JoyStickValY", (float)0);
+            PlayerPrefs.SetFloat("JoyStickValX", 0);
+            PlayerPrefs.SetFloat("JoyStickValY", 0);
             FindObjectOfType<ExitCarScript>().MyJoystick.SetActive(false);
             print("joystick false");
             challandialouge.SetActive(true);
@@ -44,6 +44,6 @@ public class ChallanPositionScript : MonoBehaviour
         parkingpath.SetActive(false);
 
         passengercharacter.SetActive(true);
-        (passengercharacter.GetComponent<Animator>()).enabled = true;
+        passengercharacter.GetComponent<Animator>().enabled = true;
     }
 }

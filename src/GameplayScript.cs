@@ -152,8 +152,6 @@ public class GameplayScript : MonoBehaviour
             HideGameButtons();
             GameObject.Find("GPSound").GetComponent<AudioSource>().Stop();
             GameObject.Find("LevelCompleteSound").GetComponent<AudioSource>().Play();
-			
-			float rt = PlayerPrefs.GetFloat("Time");
 
         }
     }
@@ -161,7 +159,7 @@ public class GameplayScript : MonoBehaviour
 	{
 		yield return new WaitForSeconds (5);
 		GameCompleteDialog.SetActive(true);
-		TimeTxt.text =ToMinuteSeconds (currentTime);;
+		TimeTxt.text =ToMinuteSeconds (currentTime);
 	}
 	void ShowDialogue()
 	{

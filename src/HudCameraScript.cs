@@ -95,12 +95,11 @@ public class HudCameraScript : MonoBehaviour {
 		for (int i=0; i<loaderspawnobj.transform.childCount; i++) {
 			Spawnpoints.Add(loaderspawnobj.transform.GetChild(i).gameObject);
 		}
-		int level= PlayerPrefs.GetInt("Level");
-		Loader.transform.position = Spawnpoints [level - 1].transform.GetChild (0).position;
-		Loader.transform.rotation = Spawnpoints [level - 1].transform.GetChild (0).rotation;
+		Loader.transform.position = Spawnpoints [levelpref - 1].transform.GetChild (0).position;
+		Loader.transform.rotation = Spawnpoints [levelpref - 1].transform.GetChild (0).rotation;
 		timeRemaning.text = " "+(int)mytime+" Sec";
 		// The countdown starts from the level's time in seconds.
-		mytime = levels [level - 1].levelTime;
+		mytime = levels [levelpref - 1].levelTime;
 		cameraPosition = 1;
 		// Starting at 1 and switching once means play begins in position 2, with the outside
 		// camera on.

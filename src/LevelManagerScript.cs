@@ -10,8 +10,6 @@ public class LevelManagerScript : MonoBehaviour
     void Start()
     {
         LevelParent = GameObject.Find("Levels");
-        // CurrentLevel defaults to 1 when it was never saved.
-        int SelectedLevel = PlayerPrefs.GetInt("CurrentLevel", 1);
     }
 
     void Update()

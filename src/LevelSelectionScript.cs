@@ -22,7 +22,6 @@ public class LevelSelectionScript : MonoBehaviour
 
         // selectedLevel is still 0 here, so every visit resets CurrentLevel to 1.
         PlayerPrefs.SetInt("CurrentLevel", (selectedLevel + 1));
-        GameObject lockParent = GameObject.Find("Locks");
         Debug.Log("lockworking");
     }
 
